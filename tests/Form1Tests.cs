@@ -36,5 +36,50 @@ namespace ValviBex {
         public void StartListensAndExitCloses() {
             Assert.Equal(Lines("", Wake, "hi", Wake, Farewell), Run("himmler\nhello\nhimmler\nexit\n"));
         }
+
+        [Fact]
+        public void SpeakSaysTheBoxOnceAClick() {
+            string spoken = Spoken("himmler\nhello\nhimmler\nexit\n", () => {
+                Form1 form = new Form1();
+                form.Show();
+                form.Controls["logTextBox"].Text = "guten tag";
+                Button speak = (Button)form.Controls["button1"];
+                speak.PerformClick();
+                speak.PerformClick();
+                Application.Run(form);
+            });
+            Assert.Equal(Lines("", "guten tag", "guten tag", Wake, "hi", Wake, Farewell), spoken);
+        }
+
+        [Fact]
+        public void WakeWordAllowsOneCommand() {
+            string heard = "hello\nhimmler\nhello\nhow are you doing\nhimmler\nhow are you doing\nhimmler\nexit\n";
+            Assert.Equal(Lines("", Wake, "hi", Wake, "good, how about you", Wake, Farewell), Run(heard));
+        }
+
+        [Fact]
+        public void ClipsPlayAndClearTheWakeWord() {
+            string heard = "himmler\nmother russia\nhimmler\nno no\nhello\nhimmler\nexit\n";
+            Assert.Equal(Lines("", Wake, "the anthem of the motherland", "communism is greater than capitalism",
+                Wake, Wake, Farewell), Run(heard));
+        }
+
+        [Fact]
+        public void ClosingCommands() {
+            Assert.Equal(Lines("", Wake, "closing program", Wake, Farewell),
+                Run("himmler\nclose program\nhello\nhimmler\nbye bye\n"));
+            Assert.Equal(Lines("", Wake, Farewell), Run("himmler\nauf wiedersehen\n"));
+        }
+
+        [Fact]
+        public void HearsOnlyCommandsTxtAndNeedsIt() {
+            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(folder);
+            Environment.CurrentDirectory = folder;
+            Assert.Throws<FileNotFoundException>(() => new Form1());
+            File.WriteAllLines("commands.txt", new[] { "himmler", "exit" });
+            Assert.Equal(Lines("", Wake, Wake, Farewell), Run("himmler\nhello\nhimmler\nexit\n"));
+            Directory.Delete(folder, true);
+        }
     }
 }
