@@ -12,6 +12,7 @@ namespace ValviBex {
         PromptBuilder prompt = new PromptBuilder();
 
         public bool wake = false;
+        bool listening = false;
 
         SoundPlayer player;
         string soundPath = @".\sounds\";
@@ -35,15 +36,21 @@ namespace ValviBex {
             Grammar g1 = new Grammar(new GrammarBuilder(c1));
             try {
                 sr.RequestRecognizerUpdate();
+                // A click reloads commands.txt in place of the grammar loaded before.
+                sr.UnloadAllGrammars();
                 sr.LoadGrammar(g1);
                 // Removing the handler before adding it keeps a single subscription however often
                 // Start_Up runs, so each phrase is answered only once.
                 sr.SpeechRecognized -= Sr_SpeechRecognized;
                 sr.SpeechRecognized += Sr_SpeechRecognized;
-                sr.SetInputToDefaultAudioDevice();
-                // Multiple mode keeps listening after each result instead of stopping at the first
-                // phrase.
-                sr.RecognizeAsync(RecognizeMode.Multiple);
+                // The recognizer throws if started again while it listens, so it is started once.
+                if (!listening) {
+                    sr.SetInputToDefaultAudioDevice();
+                    // Multiple mode keeps listening after each result instead of stopping at the first
+                    // phrase.
+                    sr.RecognizeAsync(RecognizeMode.Multiple);
+                    listening = true;
+                }
                             }
             catch (Exception) {
                 // When any recognizer step throws, the text box is not read aloud.
@@ -110,9 +117,7 @@ namespace ValviBex {
                          break;
                      case "close program":
                          Say("closing program");
-                         // Alt+F4 goes to whichever window has focus, and wake stays set on this
-                         // path.
-                         System.Windows.Forms.SendKeys.Send("%{F4}");
+                         this.Close();
                          break;
                      case "bye bye":
                          synthesizer.Speak("auf wiedersehen mein führer");

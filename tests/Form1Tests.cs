@@ -66,8 +66,13 @@ namespace ValviBex {
 
         [Fact]
         public void ClosingCommands() {
-            Assert.Equal(Lines("", Wake, "closing program", Wake, Farewell),
-                Run("himmler\nclose program\nhello\nhimmler\nbye bye\n"));
+            string spoken = Spoken("himmler\nclose program\nhimmler\nexit\n", () => {
+                Form1 form = new Form1();
+                form.FormClosed += (sender, e) => Console.WriteLine("closed");
+                Application.Run(form);
+            });
+            Assert.StartsWith(Lines("", Wake, "closing program", "closed"), spoken);
+            Assert.Equal(Lines("", Wake, Farewell), Run("himmler\nbye bye\n"));
             Assert.Equal(Lines("", Wake, Farewell), Run("himmler\nauf wiedersehen\n"));
         }
 

@@ -102,15 +102,22 @@ namespace System.Speech.Recognition {
             }
         }
 
+        public void UnloadAllGrammars() {
+            lock (grammars) {
+                grammars.Clear();
+            }
+        }
+
         public void SetInputToDefaultAudioDevice() {
             input = Console.In;
         }
 
         // Listens on a background thread until the input ends, and raises SpeechRecognized on the
-        // caller's synchronization context. Asked again while listening, it keeps the one listener.
+        // caller's synchronization context. Recognition stays on after that, as with a microphone, so
+        // asked again, it throws, as the recogniser does.
         public void RecognizeAsync(RecognizeMode mode) {
-            if (listener != null && listener.IsAlive) {
-                return;
+            if (listener != null) {
+                throw new InvalidOperationException("The recogniser is already recognising.");
             }
             AsyncOperation operation = AsyncOperationManager.CreateOperation(null);
             TextReader reader = input;
