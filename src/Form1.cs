@@ -51,7 +51,7 @@ namespace ValviBex {
                     sr.RecognizeAsync(RecognizeMode.Multiple);
                     listening = true;
                 }
-                            }
+            }
             catch (Exception) {
                 // When any recognizer step throws, the text box is not read aloud.
                 return;
@@ -60,7 +60,8 @@ namespace ValviBex {
             prompt.ClearContent();
             prompt.AppendText(logTextBox.Text);
             // Speak is synchronous, so the UI thread blocks until the text has been spoken.
-            synthesizer.Speak(prompt);        }
+            synthesizer.Speak(prompt);
+        }
 
         /// <summary>
         /// SpeakAsync returns at once, so wake is cleared while the reply is still playing.
@@ -100,31 +101,31 @@ namespace ValviBex {
                         player.PlaySync();
                         wake = false;
                         break;
-                     case "oh my god":
-                         player = new SoundPlayer(soundPath + "oh_my.wav");
-                         player.PlaySync();
-                         wake = false;
-                         break;
-                     case "mission impossible":
-                         player = new SoundPlayer(soundPath + "mission_impossible.wav");
-                         player.PlaySync();
-                         wake = false;
-                         break;
-                     case "noice":
-                         player = new SoundPlayer(soundPath + "noice.wav");
-                         player.PlaySync();
-                         wake = false;
-                         break;
-                     case "close program":
-                         Say("closing program");
-                         this.Close();
-                         break;
-                     case "bye bye":
-                         synthesizer.Speak("auf wiedersehen mein führer");
-                         player = new SoundPlayer(soundPath + "shutdown.wav");
-                         player.PlaySync();
-                         this.Close();
-                         break;
+                    case "oh my god":
+                        player = new SoundPlayer(soundPath + "oh_my.wav");
+                        player.PlaySync();
+                        wake = false;
+                        break;
+                    case "mission impossible":
+                        player = new SoundPlayer(soundPath + "mission_impossible.wav");
+                        player.PlaySync();
+                        wake = false;
+                        break;
+                    case "noice":
+                        player = new SoundPlayer(soundPath + "noice.wav");
+                        player.PlaySync();
+                        wake = false;
+                        break;
+                    case "close program":
+                        Say("closing program");
+                        this.Close();
+                        break;
+                    case "bye bye":
+                        synthesizer.Speak("auf wiedersehen mein führer");
+                        player = new SoundPlayer(soundPath + "shutdown.wav");
+                        player.PlaySync();
+                        this.Close();
+                        break;
                     case "auf wiedersehen":
                         synthesizer.Speak("auf wiedersehen mein führer");
                         player = new SoundPlayer(soundPath + "auf_wiedersehen.wav");
