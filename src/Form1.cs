@@ -28,17 +28,17 @@ namespace ValviBex {
 
         private void Start_Up() {
             synthesizer.SelectVoiceByHints(VoiceGender.Male);
-            Choices c1 = new Choices();
+            Choices choices = new Choices();
             // This read sits outside the try, so a missing commands.txt throws out of the
             // constructor. The path is relative to the working directory, as is soundPath.
             string[] commands = File.ReadAllLines(@".\commands.txt");
-            c1.Add(commands);
-            Grammar g1 = new Grammar(new GrammarBuilder(c1));
+            choices.Add(commands);
+            Grammar grammar = new Grammar(new GrammarBuilder(choices));
             try {
                 sr.RequestRecognizerUpdate();
                 // A click reloads commands.txt in place of the grammar loaded before.
                 sr.UnloadAllGrammars();
-                sr.LoadGrammar(g1);
+                sr.LoadGrammar(grammar);
                 // Removing the handler before adding it keeps a single subscription however often
                 // Start_Up runs, so each phrase is answered only once.
                 sr.SpeechRecognized -= Sr_SpeechRecognized;
